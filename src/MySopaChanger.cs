@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class MySopaChanger : MonoBehaviour {
+	
+	public PlayerControl myPly;
+
+	void Start () 
+	{
+		if (myPly == null) 
+		{
+			myPly =  GameObject.FindWithTag("Player").GetComponent ("PlayerControl") as PlayerControl;
+		}
+	}
+	
+	void OnPress(bool isDown)
+	{
+		if(isDown)
+		{
+			// Each press turns the icon 30 degrees and asks the player to step to the next melee
+			// weapon.
+			transform.Rotate(Vector3.forward, 30);
+			myPly.SendMessage("ChangeIndexSopa",SendMessageOptions.DontRequireReceiver);
+		}
+	}
+}
