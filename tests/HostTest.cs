@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A fresh host for each test, with its own PlayerPrefs file, a fixed seed and the
+/// default screen.</summary>
+public abstract class HostTest : IDisposable
+{
+	readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+	protected readonly Host host;
+
+	protected HostTest()
+	{
+		Screen.width = 1280;
+		Screen.height = 800;
+		UnityEngine.Random.InitState(1);
+		host = new Host(null, prefs);
+	}
+
+	protected void Run(params string[] commands)
+	{
+		foreach (var c in commands) Assert.True(host.Run(c), c);
+	}
+
+	protected GameObject Obj(string name) => host.Find(name) ?? throw new Xunit.Sdk.XunitException("no active object " + name);
+
+	protected T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
+
+	protected string Text(string name) => Get<UILabel>(name).text;
+
+	/// <summary>The errors and exceptions printed so far.</summary>
+	protected string[] Errors => host.Output.Where(l => l.StartsWith("[error]") || l.StartsWith("[exception]")).ToArray();
+
+	public void Dispose() => File.Delete(prefs);
+}
