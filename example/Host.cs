@@ -29,6 +29,7 @@ public class Host
 		if (prefsFile != null) PlayerPrefs.Use(prefsFile);
 		Engine.Scenes.Clear();
 		Engine.Scenes["inventory"] = Scenes.Inventory;
+		Engine.Scenes["level"] = Scenes.Level;
 	}
 
 	void Write(string line)

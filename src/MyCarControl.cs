@@ -117,7 +117,7 @@ public class MyCarControl : MonoBehaviour
 		}
 		if (other.collider.tag == "Player")
 		{
-			other.gameObject.SendMessage("SetDamage", 20, SendMessageOptions.DontRequireReceiver);
+			other.gameObject.SendMessage("SetDamage", 20f, SendMessageOptions.DontRequireReceiver);
 		}
 		if (other.collider.name == "rightArm")
 		{

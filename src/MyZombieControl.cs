@@ -270,7 +270,7 @@ public class MyZombieControl : MonoBehaviour
         {
             if (nearbyObject.collider.tag == "Player")
             {
-                nearbyObject.SendMessage("SetDamage", damageRatio, SendMessageOptions.DontRequireReceiver);
+                nearbyObject.SendMessage("SetDamage", damage, SendMessageOptions.DontRequireReceiver);
             }
             else if (nearbyObject.collider.tag == "zombie")
             {
