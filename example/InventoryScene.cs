@@ -1,5 +1,5 @@
 // The inventory scene: NGUI's inventory example scripts on a character with four equipment slots
-// and four storage places.
+// and four storage places; the database holds five items, two of them weapons.
 using UnityEngine;
 
 public static partial class Scenes
@@ -9,13 +9,13 @@ public static partial class Scenes
 
 	public static void Inventory()
 	{
-		string[] names = { "Sword", "Shield", "Armor", "Boots" };
+		string[] names = { "Sword", "Shield", "Armor", "Boots", "Axe" };
 		var db = Obj("Database").Add<InvDatabase>();
 		for (int i = 0; i < names.Length; i++)
 			db.items.Add(new InvBaseItem
 			{
 				name = names[i],
-				slot = InventorySlots[i],
+				slot = InventorySlots[i % 4],
 				minItemLevel = 1 + i,
 				maxItemLevel = 10 + i,
 				attachment = Engine.MakePrefab(Obj(names[i] + "Model")),
