@@ -12,7 +12,7 @@ public class MyCameraAndroidScreenRes : MonoBehaviour
 		//set aspect ratio for android screen
 		if(Screen.width == 1280 && Screen.height == 800)
 		{
-			// Every listed size gets 1.6 except 960x540, which gets 0.5625.
+			// Every listed size gets 1.6.
 			aspRatio = 1.6f;
 			isCheck = true;
 		}else if(Screen.width == 1280 && Screen.height == 720)
@@ -41,7 +41,7 @@ public class MyCameraAndroidScreenRes : MonoBehaviour
 			isCheck = true;
 		}else if(Screen.width == 960 && Screen.height == 540)
 		{
-			aspRatio = 0.5625f;
+			aspRatio = 1.6f;
 			isCheck = true;
 		}else if(Screen.width == 854 && Screen.height == 480)
 		{
