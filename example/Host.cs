@@ -29,6 +29,8 @@ public class Host
 		if (prefsFile != null) PlayerPrefs.Use(prefsFile);
 		Engine.Scenes.Clear();
 		Engine.Scenes["inventory"] = Scenes.Inventory;
+		Engine.Scenes["init"] = Scenes.Init;
+		Engine.Scenes["menu"] = Scenes.Menu;
 	}
 
 	void Write(string line)
@@ -73,8 +75,12 @@ public class Host
 		switch (w[0])
 		{
 			case "tap":
+				a = Find(w[1]);
 				Run("hold " + w[1]);
-				Run("release " + w[1]);
+				// A press that loaded another scene (or took the object away) leaves the finger
+				// to come up on nothing.
+				if (a == null || a.activeInHierarchy) Run("release " + w[1]);
+				else Step();
 				return true;
 			case "hold":
 				if ((a = Tappable(w[1])) != null) a.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
