@@ -76,10 +76,11 @@ public class Host
 		{
 			case "tap":
 				a = Find(w[1]);
+				bool pressed = a != null && a.collider != null && a.collider.enabled;
 				Run("hold " + w[1]);
-				// A press that loaded another scene (or took the object away) leaves the finger
-				// to come up on nothing.
-				if (a == null || a.activeInHierarchy) Run("release " + w[1]);
+				// The finger comes up on N only if N took the press and is still there (a press
+				// may load another scene).
+				if (pressed && a.activeInHierarchy) Run("release " + w[1]);
 				else Step();
 				return true;
 			case "hold":

@@ -344,12 +344,12 @@ public class InitMenuTests : HostTest
 	public void Locked_character_gun_or_melee_item_takes_no_upgrade()
 	{
 		Menu(("myTotalGolds", 100000));
-		Run("tap Player2");
+		Run("tap Player2", "tap UpgradeHealth");
 		Assert.All(new[] { "UpgradeHealth", "UpgradeSpeed", "UpgradeDamage" }, b => Assert.False(Get<UIButton>(b).isEnabled));
 		Assert.Equal("Locked", Text("UpgradeSpeed"));
 		foreach (var item in new[] { "Weapon3", "Sopa5" })
 		{
-			Run("tap " + item);
+			Run("tap " + item, "tap UpgradeWeapon1");
 			Assert.Equal(new[] { "Locked", "Locked" }, Texts("UpgradeWeapon1", "UpgradeWeapon2"));
 			Assert.False(Get<UIButton>("UpgradeWeapon1").isEnabled);
 		}
