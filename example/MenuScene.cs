@@ -31,10 +31,10 @@ public static partial class Scenes
 		for (int i = 0; i < 13; i++) menu.lblLangSize[i] = Obj("LangLabel" + i).transform;
 
 		UIButton Tappable(string name) => Button(name).Add<UIButton>();
-		UILocalize Localized(GameObject go, string key = null)
+		UILocalize Localized(GameObject go)
 		{
 			go.Add<UILabel>();
-			return go.Add<UILocalize>(l => l.key = key);
+			return go.Add<UILocalize>();
 		}
 		AudioSource Sound(string name) => Obj(name).Add<AudioSource>();
 
