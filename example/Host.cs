@@ -29,6 +29,8 @@ public class Host
 		if (prefsFile != null) PlayerPrefs.Use(prefsFile);
 		Engine.Scenes.Clear();
 		Engine.Scenes["inventory"] = Scenes.Inventory;
+		Engine.Scenes["init"] = Scenes.Init;
+		Engine.Scenes["menu"] = Scenes.Menu;
 		Engine.Scenes["level"] = Scenes.Level;
 	}
 
@@ -74,8 +76,13 @@ public class Host
 		switch (w[0])
 		{
 			case "tap":
+				a = Find(w[1]);
+				bool pressed = a != null && a.collider != null && a.collider.enabled;
 				Run("hold " + w[1]);
-				Run("release " + w[1]);
+				// The finger comes up on N only if N took the press and is still there (a press
+				// may load another scene).
+				if (pressed && a.activeInHierarchy) Run("release " + w[1]);
+				else Step();
 				return true;
 			case "hold":
 				if ((a = Tappable(w[1])) != null) a.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
