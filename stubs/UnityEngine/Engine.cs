@@ -110,17 +110,7 @@ namespace UnityEngine
 		public static void Step(float dt)
 		{
 			Time.Advance(dt);
-			for (int round = 0; round < 10; round++)
-			{
-				var fresh = Running().Where(b => !b.started).ToList();
-				if (fresh.Count == 0) break;
-				foreach (var b in fresh)
-				{
-					if (b.started || b.destroyed) continue;
-					b.started = true;
-					Call(b, "Start");
-				}
-			}
+			StartNew();
 			foreach (var body in Objects.Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null).ToList())
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			foreach (var (a, b) in contacts.ToList())
@@ -145,6 +135,23 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Start for the behaviours that have not started (ones made since the last frame
+		/// start before the physics step gives them any trigger).</summary>
+		static void StartNew()
+		{
+			for (int round = 0; round < 10; round++)
+			{
+				var fresh = Running().Where(b => !b.started).ToList();
+				if (fresh.Count == 0) break;
+				foreach (var b in fresh)
+				{
+					if (b.started || b.destroyed) continue;
+					b.started = true;
+					Call(b, "Start");
+				}
+			}
+		}
+
 		static bool Touching(GameObject a, GameObject b) =>
 			a.activeInHierarchy && b.activeInHierarchy && a.collider != null && a.collider.enabled && b.collider != null && b.collider.enabled;
 
@@ -152,6 +159,7 @@ namespace UnityEngine
 		/// every frame while both are there.</summary>
 		public static void Touch(GameObject a, GameObject b)
 		{
+			StartNew();
 			contacts.Add((a, b));
 			Send(a, "OnTriggerEnter", true, b.collider, SendMessageOptions.DontRequireReceiver);
 			Send(b, "OnTriggerEnter", true, a.collider, SendMessageOptions.DontRequireReceiver);
@@ -160,6 +168,7 @@ namespace UnityEngine
 		/// <summary>The two objects' colliders part: OnTriggerExit to each.</summary>
 		public static void Part(GameObject a, GameObject b)
 		{
+			StartNew();
 			contacts.RemoveAll(c => (c.a == a && c.b == b) || (c.a == b && c.b == a));
 			Send(a, "OnTriggerExit", true, b.collider, SendMessageOptions.DontRequireReceiver);
 			Send(b, "OnTriggerExit", true, a.collider, SendMessageOptions.DontRequireReceiver);
