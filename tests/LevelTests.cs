@@ -544,7 +544,7 @@ public class LevelTests : HostTest
 	}
 
 	[Fact]
-	public void Ammo_runs_out_then_the_gun_clicks_and_refills_and_healing_stop_at_the_cap()
+	public void Ammo_runs_out_to_a_click_and_refills_and_healing_stop_at_the_cap()
 	{
 		PlayerPrefs.SetInt("userWeaponBulletCapacity0", 2);
 		Begin("key S", "wait 0.2", "key S", "wait 0.2");
