@@ -26,6 +26,15 @@ public abstract class HostTest : IDisposable
 		foreach (var c in commands) Assert.True(host.Run(c), c);
 	}
 
+	/// <summary>A saved game as a player's starts: the menu ran once (its first-launch defaults are
+	/// stored) after the init scene stored device type 3.</summary>
+	protected void MenuRan()
+	{
+		host.Start("menu");
+		host.Step();
+		PlayerPrefs.SetInt("deviceType", 3);
+	}
+
 	protected GameObject Obj(string name) => host.Find(name) ?? throw new Xunit.Sdk.XunitException("no active object " + name);
 
 	protected T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();

@@ -20,9 +20,7 @@ public class InitMenuTests : HostTest
 	/// device type 3, the given values are stored, and the menu starts again.</summary>
 	void Menu(params (string key, int value)[] saved)
 	{
-		host.Start("menu");
-		host.Step();
-		PlayerPrefs.SetInt("deviceType", 3);
+		MenuRan();
 		foreach (var (key, value) in saved) PlayerPrefs.SetInt(key, value);
 		mark = host.Output.Count;
 		host.Start("menu");

@@ -2,42 +2,14 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The level scene as a run from the menu starts it: the menu's first-launch defaults
-/// are written first, with "tut" 1 and device type 3.</summary>
+/// <summary>The level scene as a run from the menu starts it: the menu has written its
+/// first-launch defaults, with "tut" 1 and device type 3.</summary>
 public class LevelTests : HostTest
 {
-	public LevelTests() => MenuDefaults();
-
-	/// <summary>The keys MyMenuController.initGame writes on a first launch that the level reads,
-	/// with the values it writes.</summary>
-	static void MenuDefaults()
+	public LevelTests()
 	{
-		foreach (var (key, value) in new[] { ("currentUser", 0), ("deviceType", 3), ("tut", 1), ("musicOn", 1), ("soundOn", 1), ("zomLimitNum", 2), ("zomLimitZorlukSeviyeNum", 2) })
-			PlayerPrefs.SetInt(key, value);
-		int[] health = { 100, 130, 160, 200 }, bite = { 80, 100, 120, 140 };
-		for (int i = 0; i < 4; i++)
-		{
-			PlayerPrefs.SetInt("userHealth" + i, health[i]);
-			PlayerPrefs.SetFloat("userSpeed" + i, i == 3 ? 4f : 3.5f);
-			PlayerPrefs.SetInt("userExDmg" + i, bite[i]);
-			PlayerPrefs.SetInt("carHealth" + i, new[] { 50, 70, 110, 90 }[i]);
-		}
-		int[] zHealth = { 100, 140, 180, 220, 260, 300, 340 }, zGold = { 15, 20, 25, 30, 35, 35, 25 };
-		float[] zSpeed = { 1f, 2f, 1.5f, 2f, 0.5f, 2f, 1f };
-		int[] gunDamage = { 40, 50, 70, 80, 50, 90, 180 }, capacity = { 90, 100, 110, 110, 120, 130, 30 };
-		int[] sopaDamage = { 35, 45, 60, 90, 110, 80, 100 }, push = { 20, 15, 17, 10, 5, 25, 30 };
-		for (int i = 0; i < 7; i++)
-		{
-			PlayerPrefs.SetInt("zombieHealth" + i, zHealth[i]);
-			PlayerPrefs.SetFloat("zombieSpeed" + i, zSpeed[i]);
-			PlayerPrefs.SetInt("zombieGold" + i, zGold[i]);
-			PlayerPrefs.SetInt("userWeaponDamage" + i, gunDamage[i]);
-			PlayerPrefs.SetInt("userWeaponBulletCapacity" + i, capacity[i]);
-			PlayerPrefs.SetInt("userWeaponIsLocked" + i, i == 0 ? 0 : 1);
-			PlayerPrefs.SetInt("userSopaDamage" + i, sopaDamage[i]);
-			PlayerPrefs.SetInt("userSopaPush" + i, push[i]);
-			PlayerPrefs.SetInt("userSopaIsLocked" + i, i == 0 ? 0 : 1);
-		}
+		MenuRan();
+		PlayerPrefs.SetInt("tut", 1);
 	}
 
 	/// <summary>Starts the level and waits until the run has begun (after 1.4 s).</summary>
