@@ -7,7 +7,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	static readonly string[] CharacterNames = { "Ranger", "Medic", "Biker", "Soldier" };
-	static readonly string[] GunNames = { "Pistol", "Revolver", "SMG", "Shotgun", "Rifle", "MachineGun", "RocketLauncher" };
+	static readonly string[] GunNames = { "Pistol", "Revolver", "SMG", "Shotgun", "Rifle", "MachineGun", "HandBomb" };
 	static readonly string[] MeleeNames = { "Bat", "Pipe", "Shovel", "Machete", "Axe", "Sledgehammer", "Chainsaw" };
 
 	public static void Menu()

@@ -64,7 +64,7 @@ public class UIButtonMessage : MonoBehaviour
 
 namespace AnimationOrTween
 {
-	public enum Direction { Reverse = -1, Toggle = 0, Forward = 1 }
+	public enum Direction { Reverse = -1, Forward = 1 }
 }
 
 public class UIButtonTween : MonoBehaviour
