@@ -32,6 +32,8 @@ public class Host
 		Engine.Scenes["init"] = Scenes.Init;
 		Engine.Scenes["menu"] = Scenes.Menu;
 		Engine.Scenes["level"] = Scenes.Level;
+		Engine.Scenes["levelTut"] = Scenes.LevelTut;
+		Engine.Scenes["tutorialiPad"] = Scenes.LevelTut;
 	}
 
 	void Write(string line)
