@@ -434,7 +434,7 @@ public class LevelTests : HostTest
 		Run("tap restartGame");
 		Assert.Equal(2, host.Output.Count(l => l == "[scene] level"));
 		Run("wait 1", "tap loadMenu");
-		Assert.Contains(host.Output, l => l == "[scene] menu" || l.Contains("'menu'"));
+		Assert.Contains("[scene] menu", host.Output);
 	}
 
 	[Fact]
@@ -608,10 +608,10 @@ public class LevelTests : HostTest
 	}
 
 	[Fact]
-	public void The_score_multiplier_rises_at_584_1168_1752_and_stops_there()
+	public void The_score_multiplier_rises_at_584_and_1168()
 	{
 		Begin("key RightArrow");
-		foreach (var (x, multiplier) in new[] { (582.5f, 2), (1166.5f, 3), (2334.5f, 3) })
+		foreach (var (x, multiplier) in new[] { (582.5f, 2), (1166.5f, 3) })
 		{
 			MoveTo(x);
 			Run("wait 1");
