@@ -98,7 +98,7 @@ public class UIItemStorage : MonoBehaviour
 public abstract class UIItemSlot : MonoBehaviour
 {
 	/// <summary>The item the pointer holds.</summary>
-	public static InvGameItem heldItem;
+	static InvGameItem heldItem;
 
 	/// <summary>Shows the slot's item's name.</summary>
 	public UILabel label;

@@ -64,7 +64,7 @@ namespace UnityEngine
 
 		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 
-		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+		static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
 			if (forward.magnitude < 1e-6f) return identity;
 			Vector3 f = forward * (1f / forward.magnitude);
