@@ -39,6 +39,13 @@ public abstract class HostTest : IDisposable
 
 	protected T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
 
+	/// <summary>The character of a level or tutorial run, and its game control.</summary>
+	protected static PlayerControl Player => GameObject.FindWithTag("Player").GetComponent<PlayerControl>();
+	protected MyGameControl Game => Get<MyGameControl>("GameControl");
+
+	/// <summary>A message to a script, as the game's own scripts send them.</summary>
+	protected void Send(string obj, string method, object value) => Obj(obj).SendMessage(method, value);
+
 	protected string Text(string name) => Get<UILabel>(name).text;
 
 	/// <summary>The errors and exceptions printed so far.</summary>

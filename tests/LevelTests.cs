@@ -20,14 +20,11 @@ public class LevelTests : HostTest
 		Run(commands);
 	}
 
-	static PlayerControl Player => GameObject.FindWithTag("Player").GetComponent<PlayerControl>();
-	MyGameControl Game => Get<MyGameControl>("GameControl");
 	MyMissionController Missions => Get<MyMissionController>("MissionController");
 	ZombieController Zombies => Get<ZombieController>("ZombieController");
 	MyEnviromentController Env => Get<MyEnviromentController>("EnvironmentController");
 	static int Count(string name) => Engine.Objects.Count(o => o.name == name);
 	static bool Playing(string sound) => Engine.Objects.First(o => o.name == sound).GetComponent<AudioSource>().isPlaying;
-	void Send(string obj, string method, object value) => Obj(obj).SendMessage(method, value);
 	void MoveTo(float x) => Obj("movePlatform").transform.position = new Vector3(x, 0, 0);
 
 	/// <summary>A copy of a level template dx right of the player, by its host name (NAME#n).</summary>

@@ -16,10 +16,7 @@ public class TutorialTests : HostTest
 		Run(commands);
 	}
 
-	static PlayerControl Player => GameObject.FindWithTag("Player").GetComponent<PlayerControl>();
-	MyGameControl Game => Get<MyGameControl>("GameControl");
 	Clicks Spy(string name) => Obj(name).AddComponent<Clicks>();
-	void Send(string obj, string method, object value) => Obj(obj).SendMessage(method, value);
 
 	/// <summary>The step labels on screen.</summary>
 	static string Shown => string.Join(" ", Engine.Objects.Where(o => o.name.StartsWith("Tut") && o.GetComponent<UILabel>() != null).Select(o => o.name));
