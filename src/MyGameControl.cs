@@ -618,7 +618,7 @@ public class MyGameControl : MonoBehaviour
 		if(moveGameObj.position.x >= tmpMovePos) tmpMovePos = moveGameObj.position.x + 1;
 		// The multiplier rises at whole positions 584, 1168 and 1752, and the "<= 1752" cap stops
 		// it there, so score2x runs from 1 to at most 4.
-		if(((int)tmpMovePos % 584 == 0) && tmpMovePos <= 1752){
+		if(((int)tmpMovePos % 584 == 0) && (int)tmpMovePos <= 1752){
 			score2x += 1;
 			tmpMovePos += 1;
 			Transform score2X = (Transform)Instantiate(score2XPrefab, Vector3.zero, Quaternion.identity);
