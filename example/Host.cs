@@ -113,8 +113,8 @@ public class Host
 				a = Find(w[1]);
 				b = Find(w[2]);
 				if (a == null || b == null) Engine.Log("error", "no active object " + (a == null ? w[1] : w[2]));
-				else if (w[0] == "touch") Engine.Touch(a, b);
-				else Engine.Part(a, b);
+				else if (!(w[0] == "touch" ? Engine.Touch(a, b) : Engine.Part(a, b)))
+					Engine.Log("error", w[1] + " and " + w[2] + " don't meet (both must be active with an enabled collider)");
 				return true;
 			case "show":
 				if (w.Length > 1) ShowObject(w[1]);

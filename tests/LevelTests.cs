@@ -156,8 +156,9 @@ public class LevelTests : HostTest
 	{
 		Begin("key A");
 		Assert.Equal("attackSopa", Get<Animation>("Player0(Clone)").clip);
-		Assert.Equal(1.75f, Player.speed);
 		Run("wait 0.1");
+		Assert.Equal(1.75f, Player.speed);
+		Run("wait 0.3");
 		Assert.Equal(3.5f, Player.speed);
 		string zombie = Spawn(Zombies.zombiePrefab[0], 3);
 		var z = Get<MyZombieControl>(zombie);
@@ -561,6 +562,12 @@ public class LevelTests : HostTest
 		Run("key S", "touch Bullet0(Clone) " + zombie);
 		Assert.Equal(1, Game.totalKillZombie);
 		Assert.Equal(0, Missions.weaponMasi);
+		// The dead zombie's collider is off, so a hit on it is no contact at all.
+		int alive = Zombies.totalZombieCount;
+		Run("touch rightWeapon " + zombie);
+		Assert.Equal((1, alive), (Game.totalKillZombie, Zombies.totalZombieCount));
+		Assert.Contains("don't meet", Errors.Single());
+		host.Output.Clear();
 		zombie = Spawn(Zombies.zombiePrefab[0], 2);
 		Get<MyZombieControl>(zombie).zombieHealth = 30;
 		Run("tap ChangeWeapon", "wait 0.2", "key S", "touch Bullet1(Clone) " + zombie);
@@ -605,17 +612,17 @@ public class LevelTests : HostTest
 	}
 
 	[Fact]
-	public void The_score_multiplier_rises_at_584_and_1168()
+	public void The_score_multiplier_rises_at_584_1168_and_1752()
 	{
 		Begin("key RightArrow");
-		foreach (var (x, multiplier) in new[] { (582.5f, 2), (1166.5f, 3) })
+		foreach (var (x, multiplier) in new[] { (582.5f, 2), (1166.5f, 3), (1750.5f, 4), (2334.5f, 4) })
 		{
 			MoveTo(x);
 			Run("wait 1");
 			Assert.Equal(multiplier, Game.score2x);
 		}
 		Send("GameControl", "setScore", 10);
-		Assert.Equal("3x 30", Text("Score"));
+		Assert.Equal("4x 40", Text("Score"));
 		Assert.Empty(Errors);
 	}
 

@@ -156,22 +156,28 @@ namespace UnityEngine
 			a.activeInHierarchy && b.activeInHierarchy && a.collider != null && a.collider.enabled && b.collider != null && b.collider.enabled;
 
 		/// <summary>The two objects' colliders meet: OnTriggerEnter to each, then OnTriggerStay
-		/// every frame while both are there.</summary>
-		public static void Touch(GameObject a, GameObject b)
+		/// every frame while both are there; false (nothing sent) unless both are active with
+		/// enabled colliders.</summary>
+		public static bool Touch(GameObject a, GameObject b)
 		{
 			StartNew();
+			if (!Touching(a, b)) return false;
 			contacts.Add((a, b));
 			Send(a, "OnTriggerEnter", true, b.collider, SendMessageOptions.DontRequireReceiver);
 			Send(b, "OnTriggerEnter", true, a.collider, SendMessageOptions.DontRequireReceiver);
+			return true;
 		}
 
-		/// <summary>The two objects' colliders part: OnTriggerExit to each.</summary>
-		public static void Part(GameObject a, GameObject b)
+		/// <summary>The two objects' colliders part: OnTriggerExit to each; false (nothing sent)
+		/// unless both are active with enabled colliders.</summary>
+		public static bool Part(GameObject a, GameObject b)
 		{
 			StartNew();
 			contacts.RemoveAll(c => (c.a == a && c.b == b) || (c.a == b && c.b == a));
+			if (!Touching(a, b)) return false;
 			Send(a, "OnTriggerExit", true, b.collider, SendMessageOptions.DontRequireReceiver);
 			Send(b, "OnTriggerExit", true, a.collider, SendMessageOptions.DontRequireReceiver);
+			return true;
 		}
 
 		internal static GameObject FindWithTag(string tag) =>

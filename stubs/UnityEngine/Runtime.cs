@@ -126,10 +126,26 @@ namespace UnityEngine
 		[NonSerialized] Dictionary<string, AnimationState> states;
 		/// <summary>The clip last started.</summary>
 		public string clip;
+		/// <summary>The clip a cross-fade fades out, playing until fadeEnd.</summary>
+		[NonSerialized] string fading;
+		[NonSerialized] float fadeEnd;
 
-		public void Play(string animation) => clip = animation;
-		public void CrossFade(string animation) => clip = animation;
-		public bool IsPlaying(string animation) => clip == animation;
+		public void Play(string animation)
+		{
+			clip = animation;
+			fading = null;
+		}
+
+		/// <summary>Fades the playing clip out over 0.3 s; nothing changes if the clip is already playing.</summary>
+		public void CrossFade(string animation)
+		{
+			if (clip == animation) return;
+			fading = clip;
+			fadeEnd = Time.time + 0.3f;
+			clip = animation;
+		}
+
+		public bool IsPlaying(string animation) => clip == animation || (fading == animation && Time.time < fadeEnd);
 
 		public AnimationState this[string name]
 		{
