@@ -122,7 +122,10 @@ public class MyCarControl : MonoBehaviour
 		if (other.collider.name == "rightArm")
 		{
 			this.SetDamageBite(this.playerControl.biteDamage);
-			this.car.CrossFade("hit");
+			if (!this.isDie)
+			{
+				this.car.CrossFade("hit");
+			}
 			// Read after SetDamageBite, so the bite that destroys the car counts. Only carType 0
 			// adds to the bite mission.
 			if (this.health < 0)
@@ -138,7 +141,10 @@ public class MyCarControl : MonoBehaviour
 		if (other.collider.name == "rightWeapon")
 		{
 			this.SetDamage(this.playerControl.currentSopaDamage);
-			this.car.CrossFade("hit");
+			if (!this.isDie)
+			{
+				this.car.CrossFade("hit");
+			}
 		}
 	}
 

@@ -978,13 +978,13 @@ public class MyMenuController : MonoBehaviour {
     }
 
     /// <summary>
-    /// A stored mission flag of 0 means not completed, and anything else means completed. The label
-    /// key is built from misID, so it shows the mission assigned to this slot rather than the slot
-    /// number.
+    /// A stored mission flag of 0 means not completed, and anything else means completed. The flag
+    /// and the label key are both read by misID, so they show the mission assigned to this slot
+    /// rather than the slot number.
     /// </summary>
     private void SetMissions() {
         for (int i = 0; i < myMissClass.Length; i++) {
-            if (PlayerPrefs.GetInt("mission" + i) == 0) {
+            if (PlayerPrefs.GetInt("mission" + myMissClass[i].misID) == 0) {
                 myMissClass[i].isCompleted = false;
                 myMissCheckBox[i].isChecked = false;
             } else {

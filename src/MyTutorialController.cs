@@ -208,10 +208,8 @@ public class MyTutorialController : MonoBehaviour {
 			break;
 		case 12:
 			if(tutCount == 12 && CheckCount == 12){
-				// The last step stays at 12 and calls activeTut(12) again every frame while
-				// CheckCount is 12.
-				tutCount = 12;
-				activeTut(tutCount);
+				// The last step: label 12 is already shown, so the count moves past the steps.
+				tutCount = 13;
 					
 			}
 			break;

@@ -403,7 +403,7 @@ public class PlayerControl : MonoBehaviour {
 				   		
 						Transform tra1=Instantiate(wp[3].sparkWeapon,new Vector3(spawnPointCarGun.transform.position.x,													spawnPointCarGun.transform.position.y,spawnPointCarGun.transform.position.z-0.05f), Quaternion.LookRotation															(spawnPointCarGun.forward)) as Transform;
 								    
-						tra1.parent=spawnPointGun1;
+						tra1.parent=spawnPointCarGun;
 						Destroy(tra1.gameObject, 1.5f);
 								   
 						bullet.SendMessage("SetDmg",100, SendMessageOptions.DontRequireReceiver);

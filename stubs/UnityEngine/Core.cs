@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's object model (the engine is not rebuilt here): Object, GameObject,
 // Component, Behaviour, MonoBehaviour and Transform, with Unity's SendMessage rules and a
-// parent/child hierarchy. Engine.cs runs the frames around them.
+// parent/child hierarchy; reaching a destroyed component throws MissingReferenceException. Engine.cs
+// runs the frames around them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -84,11 +85,20 @@ namespace UnityEngine
 		public static GameObject FindWithTag(string tag) => Engine.FindWithTag(tag);
 	}
 
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
+	}
+
 	public class Component : Object
 	{
 		[NonSerialized] internal GameObject _gameObject;
 
-		public GameObject gameObject { get => _gameObject; internal set => _gameObject = value; }
+		public GameObject gameObject
+		{
+			get => destroyed ? throw new MissingReferenceException(GetType().Name + " has been destroyed") : _gameObject;
+			internal set => _gameObject = value;
+		}
 		public Transform transform => gameObject.transform;
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public override string name { get => gameObject.name; set => gameObject.name = value; }

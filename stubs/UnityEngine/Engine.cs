@@ -209,7 +209,7 @@ namespace UnityEngine
 			else if (obj is Component c)
 			{
 				c.destroyed = true;
-				c.gameObject.components.Remove(c);
+				c._gameObject.components.Remove(c);
 			}
 		}
 
