@@ -293,15 +293,15 @@ public class ZombieController : MonoBehaviour {
 	
 	void setZombieToStronger(){
 		
-		for (int count_6 = 0; count_6 < myZombieControl.Length; count_6 ++){
+		for (int i = 0; i < myZombieControl.Length; i ++){
 			
 			// Upgrades change only the in-memory stats; they persist through SaveZombieHealth at
 			// game over, and Start reloads them in the next game.
-			myZombieControl[count_6].zombieHealth += zombieHealtIncre; // Adding another zombieHealtIncre
+			myZombieControl[i].zombieHealth += zombieHealtIncre; // Adding another zombieHealtIncre
 			
-			myZombieControl[count_6].goldScore += 10; // Adding another 10
+			myZombieControl[i].goldScore += 10; // Adding another 10
 			
-		}// The end of for (int count_6 = 0; count_6 < myZombieControl.Length; count_6 ++)
+		}// The end of for (int i = 0; i < myZombieControl.Length; i ++)
 		
 		Transform newZombie = (Transform)Instantiate(newZomStrongPrefab, new Vector3(-1.990705f, 0.3647575f, 0), Quaternion.identity); // Instantiating hierarchical panels
 		
@@ -313,11 +313,11 @@ public class ZombieController : MonoBehaviour {
 	
 	void setZombieToFaster(){
 		
-		for (int count_6 = 0; count_6 < myZombieControl.Length; count_6 ++){
+		for (int i = 0; i < myZombieControl.Length; i ++){
 			
-			myZombieControl[count_6].zomSpeed += 0.5f; // Adding another .5f
+			myZombieControl[i].zomSpeed += 0.5f; // Adding another .5f
 			
-		}// The end of for (int count_6 = 0; count_6 < myZombieControl.Length; count_6 ++)
+		}// The end of for (int i = 0; i < myZombieControl.Length; i ++)
 		
 		Transform newZombie = (Transform)Instantiate(newZomFasterPrefab, new Vector3(-1.990705f, 0.3647575f, 0), Quaternion.identity); // Instantiating hierarchical panels
 		
@@ -332,15 +332,15 @@ public class ZombieController : MonoBehaviour {
 	/// </summary>
 	void SaveZombieHealth(){ // Method called at GameOver()
 		
-		for (int count_6 = 0; count_6 < myZombieControl.Length; count_6 ++){
+		for (int i = 0; i < myZombieControl.Length; i ++){
 			
-			PlayerPrefs.SetInt("zombieHealth" + count_6, (int)myZombieControl[count_6].zombieHealth); // Setting statistics
+			PlayerPrefs.SetInt("zombieHealth" + i, (int)myZombieControl[i].zombieHealth); // Setting statistics
 			
-			PlayerPrefs.SetFloat("zombieSpeed" + count_6, (float)myZombieControl[count_6].zomSpeed); // Setting statistics
+			PlayerPrefs.SetFloat("zombieSpeed" + i, (float)myZombieControl[i].zomSpeed); // Setting statistics
 			
-			PlayerPrefs.SetInt("zombieGold" + count_6, (int)myZombieControl[count_6].goldScore); // Setting statistics
+			PlayerPrefs.SetInt("zombieGold" + i, (int)myZombieControl[i].goldScore); // Setting statistics
 			
-		}// The end of for (int count_6 = 0; count_6 < myZombieControl.Length; count_6 ++)
+		}// The end of for (int i = 0; i < myZombieControl.Length; i ++)
 		
 	}// The end of void SaveZombieHealth ()
 	
