@@ -336,9 +336,9 @@ public class ZombieController : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("zombieHealth" + i, (int)myZombieControl[i].zombieHealth); // Setting statistics
 			
-			PlayerPrefs.SetFloat("zombieSpeed" + i, (float)myZombieControl[i].zomSpeed); // Setting statistics
+			PlayerPrefs.SetFloat("zombieSpeed" + i, myZombieControl[i].zomSpeed); // Setting statistics
 			
-			PlayerPrefs.SetInt("zombieGold" + i, (int)myZombieControl[i].goldScore); // Setting statistics
+			PlayerPrefs.SetInt("zombieGold" + i, myZombieControl[i].goldScore); // Setting statistics
 			
 		}// The end of for (int i = 0; i < myZombieControl.Length; i ++)
 		
