@@ -182,7 +182,7 @@ public class ZombieController : MonoBehaviour {
 			// apart.
 			if (Time.time > lastTimeFreq + timeGecen && countZomTime <= 4) { // Shortening the spawn intervals over time
 				
-				for(int i = 0; i < 4; i ++){
+				for(int i = 0; i < zomTimeFreq.Length; i ++){
 					
 					zomTimeFreq[i] -= 1;
 					
