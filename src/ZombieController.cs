@@ -64,7 +64,7 @@ public class ZombieController : MonoBehaviour {
 	
 	private int countZomTime = 0;
 	
-	private float tmpRAnge;
+	private float tmpRange;
 	
 	void Start () {
 		
@@ -203,13 +203,13 @@ public class ZombieController : MonoBehaviour {
 				
 				// The integer range 1..99 gives a z offset between about 0.0101 and 1.0, so
 				// zombies from one point don't start on the exact same spot.
-				tmpRAnge = 1.0f/Random.Range(1, 100);
+				tmpRange = 1.0f/Random.Range(1, 100);
 				
 				// Point 0 spawns, and counts, only above ground; its timer resets either way.
 				if(!myGameControl.isYerAltinda){
 				
 					// Instantiate ( someprefab, Position, Rotation );
-					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[0].position.x, -3.7f, spawnPoints[0].position.z + tmpRAnge), Quaternion.identity);
+					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[0].position.x, -3.7f, spawnPoints[0].position.z + tmpRange), Quaternion.identity);
 					totalZombieCount ++; // So that we don't create more zombies than desired by automation
 				
 				}
@@ -222,17 +222,17 @@ public class ZombieController : MonoBehaviour {
 			if (Time.time > lastTime1 + zomTimeFreq[1] && totalZombieCount < maxZombieCount) { // Spawning zombies on a time basis
 				randNum = Random.Range(1, zomLimitNum); // To create an element of uncertainty
 				
-				tmpRAnge = 1.0f/Random.Range(1, 100);
+				tmpRange = 1.0f/Random.Range(1, 100);
 				
 				if(!myGameControl.isYerAltinda){
 				
 					// Instantiate ( someprefab, Position, Rotation );
-					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[1].position.x, -3.7f, spawnPoints[1].position.z + tmpRAnge), Quaternion.identity);
+					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[1].position.x, -3.7f, spawnPoints[1].position.z + tmpRange), Quaternion.identity);
 					
 				}else{
 				
 					// Instantiate ( someprefab, Position, Rotation );
-					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[1].position.x, -23.4f, spawnPoints[1].position.z + tmpRAnge), Quaternion.identity);
+					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[1].position.x, -23.4f, spawnPoints[1].position.z + tmpRange), Quaternion.identity);
 					
 				}
 				
@@ -244,17 +244,17 @@ public class ZombieController : MonoBehaviour {
 			if (Time.time > lastTime2 + zomTimeFreq[2] && totalZombieCount < maxZombieCount) { // Spawning zombies on a time basis
 				randNum = Random.Range(1, zomLimitNum); // To create an element of uncertainty
 				
-				tmpRAnge = 1.0f/Random.Range(1, 100);
+				tmpRange = 1.0f/Random.Range(1, 100);
 				
 				if(!myGameControl.isYerAltinda){
 				
 					// Instantiate ( someprefab, Position, Rotation );
-					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[2].position.x, -3.7f, spawnPoints[2].position.z + tmpRAnge), Quaternion.identity);
+					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[2].position.x, -3.7f, spawnPoints[2].position.z + tmpRange), Quaternion.identity);
 					
 				}else{
 				
 					// Instantiate ( someprefab, Position, Rotation );
-					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[2].position.x, -23.4f, spawnPoints[2].position.z + tmpRAnge), Quaternion.identity);
+					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[2].position.x, -23.4f, spawnPoints[2].position.z + tmpRange), Quaternion.identity);
 					
 				}
 				lastTime2 = Time.time; // Resetting the time of last spawn
@@ -265,17 +265,17 @@ public class ZombieController : MonoBehaviour {
 			if (Time.time > lastTime3 + zomTimeFreq[3] && totalZombieCount < maxZombieCount) { // Spawning zombies on a time basis
 				randNum = Random.Range(1, zomLimitNum); // To create an element of uncertainty
 				
-				tmpRAnge = 1.0f/Random.Range(1, 100);
+				tmpRange = 1.0f/Random.Range(1, 100);
 				
 				if(!myGameControl.isYerAltinda){
 				
 					// Instantiate ( someprefab, Position, Rotation );
-					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[3].position.x, -3.7f, spawnPoints[3].position.z + tmpRAnge), Quaternion.identity);
+					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[3].position.x, -3.7f, spawnPoints[3].position.z + tmpRange), Quaternion.identity);
 					
 				}else{
 				
 					// Instantiate ( someprefab, Position, Rotation );
-					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[3].position.x, -23.4f, spawnPoints[3].position.z + tmpRAnge), Quaternion.identity);
+					Instantiate(zombiePrefab[randNum - 1], new Vector3(spawnPoints[3].position.x, -23.4f, spawnPoints[3].position.z + tmpRange), Quaternion.identity);
 					
 				}
 				lastTime3 = Time.time; // Resetting the time of last spawn
