@@ -46,9 +46,9 @@ public class MyCarControl : MonoBehaviour
 			}
 			// The explosion and score popup appear at the car's position, 2 units lower on z.
 			UnityEngine.Object.Instantiate(this.carBOOMpref, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), this.myTransform.rotation);
-			Transform transform = UnityEngine.Object.Instantiate(this.prefabSayi, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), Quaternion.identity) as Transform;
+			Transform sayi = UnityEngine.Object.Instantiate(this.prefabSayi, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), Quaternion.identity) as Transform;
 			this.myGameControl.SendMessage("setScore", 100, SendMessageOptions.DontRequireReceiver);
-			UnityEngine.Object.Destroy(transform.gameObject, 3f);
+			UnityEngine.Object.Destroy(sayi.gameObject, 3f);
 			this.myShakeCamera.DoShake();
 		}
 		else
@@ -79,9 +79,9 @@ public class MyCarControl : MonoBehaviour
 				break;
 			}
 			UnityEngine.Object.Instantiate(this.carBOOMpref, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), this.myTransform.rotation);
-			Transform transform = UnityEngine.Object.Instantiate(this.prefabSayi, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), Quaternion.identity) as Transform;
+			Transform sayi = UnityEngine.Object.Instantiate(this.prefabSayi, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), Quaternion.identity) as Transform;
 			this.myGameControl.SendMessage("setScore", 100, SendMessageOptions.DontRequireReceiver);
-			UnityEngine.Object.Destroy(transform.gameObject, 3f);
+			UnityEngine.Object.Destroy(sayi.gameObject, 3f);
 			this.myShakeCamera.DoShake();
 		}
 		else
