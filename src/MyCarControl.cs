@@ -96,7 +96,7 @@ public class MyCarControl : MonoBehaviour
 		{
 			// Translate moves along the car's own right axis, and movement stops once the car is
 			// dying.
-			this.myTransform.Translate(Vector3.right * (float)this.speed * Time.deltaTime);
+			this.myTransform.Translate(Vector3.right * this.speed * Time.deltaTime);
 		}
 	}
 
