@@ -1,4 +1,3 @@
-using System;
 using SmoothMoves;
 using UnityEngine;
 
@@ -6,17 +5,17 @@ public class MyCarControl : MonoBehaviour
 {
 	private void Awake()
 	{
-		this.myTransform = base.transform;
+		this.myTransform = transform;
 	}
 
 	private void Start()
 	{
 		// Each lookup requires an object with that tag in the scene when Start runs.
-		this.playerControl = (GameObject.FindWithTag("Player").GetComponent("PlayerControl") as PlayerControl);
-		this.myGameControl = (GameObject.FindWithTag("gameCont").GetComponent("MyGameControl") as MyGameControl);
-		this.myMissionController = (GameObject.FindWithTag("mission").GetComponent("MyMissionController") as MyMissionController);
-		this.myShakeCamera = (GameObject.FindWithTag("MainCamera").GetComponent("MyShakeCamera") as MyShakeCamera);
-		this.sndHorn = (GameObject.FindWithTag("sndHorn").GetComponent("AudioSource") as AudioSource);
+		this.playerControl = GameObject.FindWithTag("Player").GetComponent("PlayerControl") as PlayerControl;
+		this.myGameControl = GameObject.FindWithTag("gameCont").GetComponent("MyGameControl") as MyGameControl;
+		this.myMissionController = GameObject.FindWithTag("mission").GetComponent("MyMissionController") as MyMissionController;
+		this.myShakeCamera = GameObject.FindWithTag("MainCamera").GetComponent("MyShakeCamera") as MyShakeCamera;
+		this.sndHorn = GameObject.FindWithTag("sndHorn").GetComponent("AudioSource") as AudioSource;
 	}
 
 	private void SetDamage(int dmg)
@@ -29,8 +28,8 @@ public class MyCarControl : MonoBehaviour
 		{
 			this.car.CrossFade("die");
 			// Stops further trigger hits during the 1.5 seconds before the object is destroyed.
-			base.collider.enabled = false;
-			UnityEngine.Object.Destroy(base.gameObject, 1.5f);
+			collider.enabled = false;
+			Destroy(gameObject, 1.5f);
 			this.isDie = true;
 			switch (this.carType)
 			{
@@ -45,10 +44,10 @@ public class MyCarControl : MonoBehaviour
 				break;
 			}
 			// The explosion and score popup appear at the car's position, 2 units lower on z.
-			UnityEngine.Object.Instantiate(this.carBOOMpref, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), this.myTransform.rotation);
-			Transform sayi = UnityEngine.Object.Instantiate(this.prefabSayi, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), Quaternion.identity) as Transform;
+			Instantiate(this.carBOOMpref, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), this.myTransform.rotation);
+			Transform sayi = Instantiate(this.prefabSayi, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), Quaternion.identity) as Transform;
 			this.myGameControl.SendMessage("setScore", 100, SendMessageOptions.DontRequireReceiver);
-			UnityEngine.Object.Destroy(sayi.gameObject, 3f);
+			Destroy(sayi.gameObject, 3f);
 			this.myShakeCamera.DoShake();
 		}
 		else
@@ -63,8 +62,8 @@ public class MyCarControl : MonoBehaviour
 		if (this.health < 0 && !this.isDie)
 		{
 			this.car.CrossFade("die");
-			base.collider.enabled = false;
-			UnityEngine.Object.Destroy(base.gameObject, 1.5f);
+			collider.enabled = false;
+			Destroy(gameObject, 1.5f);
 			this.isDie = true;
 			switch (this.carType)
 			{
@@ -78,10 +77,10 @@ public class MyCarControl : MonoBehaviour
 				this.myGameControl.truckDesCnt++;
 				break;
 			}
-			UnityEngine.Object.Instantiate(this.carBOOMpref, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), this.myTransform.rotation);
-			Transform sayi = UnityEngine.Object.Instantiate(this.prefabSayi, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), Quaternion.identity) as Transform;
+			Instantiate(this.carBOOMpref, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), this.myTransform.rotation);
+			Transform sayi = Instantiate(this.prefabSayi, new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z - 2f), Quaternion.identity) as Transform;
 			this.myGameControl.SendMessage("setScore", 100, SendMessageOptions.DontRequireReceiver);
-			UnityEngine.Object.Destroy(sayi.gameObject, 3f);
+			Destroy(sayi.gameObject, 3f);
 			this.myShakeCamera.DoShake();
 		}
 		else
@@ -113,7 +112,7 @@ public class MyCarControl : MonoBehaviour
 		}
 		if (other.collider.name == "KillAll")
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		if (other.collider.tag == "Player")
 		{
