@@ -107,8 +107,8 @@ public class MyGameControl : MonoBehaviour
 	
 	void Awake(){
 		currentSelectedIndPlayer = PlayerPrefs.GetInt("currentUser");
-		GameObject mr = (GameObject)Instantiate(allPlayers[currentSelectedIndPlayer], new Vector3(0,-3.7f,0), Quaternion.identity);
-		mr.transform.parent = moveGameObj;
+		GameObject player = (GameObject)Instantiate(allPlayers[currentSelectedIndPlayer], new Vector3(0,-3.7f,0), Quaternion.identity);
+		player.transform.parent = moveGameObj;
 
 	}
 	
