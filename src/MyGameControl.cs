@@ -75,7 +75,7 @@ public class MyGameControl : MonoBehaviour
 	public GameObject[] menuBtns = new GameObject[5];
 	public GameObject[] yonTuslari = new GameObject[2];
 	private bool checkRain = false;
-	private float isStartTime = 0;
+	private float startTime = 0;
 	private bool isStartCheck = false;
 	public Transform skyAnim;
 	public int totalKillZombie = 0;
@@ -145,7 +145,7 @@ public class MyGameControl : MonoBehaviour
 		particleSystemRain.Stop();
 		lastRainTime = Time.time;
 		
-		isStartTime = Time.time;
+		startTime = Time.time;
 		if(!isTutorial){
 			Transform letsBite = (Transform)Instantiate(letsBitePrefab, new Vector3(-1.990705f,0.3647575f,0), Quaternion.identity);
 			letsBite.parent = parentWindow;
@@ -918,7 +918,7 @@ public class MyGameControl : MonoBehaviour
 				lastTime = Time.time;
 			}
 			/// Start
-			if((Time.time > isStartTime + 1.4f) && !isStartCheck){
+			if((Time.time > startTime + 1.4f) && !isStartCheck){
 				skyAnim.animation.CrossFade("idle");
 				playerControl.isStartGame = true;
 				myShakeCamera.SendMessage("ShakeStart",SendMessageOptions.DontRequireReceiver);
