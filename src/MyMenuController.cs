@@ -255,16 +255,16 @@ public class MyMenuController : MonoBehaviour {
     /// two plays pass through (1 to 2, 2 to 3), and the third shows the prompt.
     /// </summary>
     private void CheckPanels() {
-        int cyl = PlayerPrefs.GetInt("zomRateCount");
-        if (cyl == -100) {
+        int rateCount = PlayerPrefs.GetInt("zomRateCount");
+        if (rateCount == -100) {
             uIButtonPlayNext.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         } else {
-            if (cyl % 3 == 0) {
+            if (rateCount % 3 == 0) {
                 uIButtonRate.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             } else {
                 uIButtonPlayNext.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-                cyl++;
-                PlayerPrefs.SetInt("zomRateCount", cyl);
+                rateCount++;
+                PlayerPrefs.SetInt("zomRateCount", rateCount);
             }
         }
     }
