@@ -569,9 +569,9 @@ public class MyMenuController : MonoBehaviour {
     /// unlisted language leaves every scale as it is.
     /// </summary>
     private void setLabelSize() {
-        string currentLanugage = PlayerPrefs.GetString("Language");
-        if (tmpStrVal != currentLanugage) {
-            if (currentLanugage == "Spanish") {
+        string currentLanguage = PlayerPrefs.GetString("Language");
+        if (tmpStrVal != currentLanguage) {
+            if (currentLanguage == "Spanish") {
                 for (int i = 0; i < 5; i++) {
                     lblLangSize[i].transform.localScale = new Vector3(35, 35, 35);
                 }
@@ -583,7 +583,7 @@ public class MyMenuController : MonoBehaviour {
                 // they must be under a parent with a different scale.
                 lblLangSize[11].transform.localScale = new Vector3(0.1119942F, 0.1119942F, 0.1119942F);
                 lblLangSize[12].transform.localScale = new Vector3(0.1233229F, 0.1233229F, 0.1233229F);
-            } else if (currentLanugage == "French") {
+            } else if (currentLanguage == "French") {
                 for (int i = 0; i < 5; i++) {
                     lblLangSize[i].transform.localScale = new Vector3(39, 39, 39);
                 }
@@ -593,7 +593,7 @@ public class MyMenuController : MonoBehaviour {
                 lblLangSize[10].transform.localScale = new Vector3(34.68246F, 34.68246F, 34.68246F);
                 lblLangSize[11].transform.localScale = new Vector3(0.1230705F, 0.1230705F, 0.1230705F);
                 lblLangSize[12].transform.localScale = new Vector3(0.1355197F, 0.1355197F, 0.1355197F);
-            } else if (currentLanugage == "German") {
+            } else if (currentLanguage == "German") {
                 for (int i = 0; i < 5; i++) {
                     lblLangSize[i].transform.localScale = new Vector3(46.26166f, 46.26166f, 46.26166f);
                 }
@@ -603,7 +603,7 @@ public class MyMenuController : MonoBehaviour {
                 lblLangSize[10].transform.localScale = new Vector3(29, 29, 29);
                 lblLangSize[11].transform.localScale = new Vector3(0.1230705f, 0.1230705f, 0.1230705f);
                 lblLangSize[12].transform.localScale = new Vector3(0.1084158F, 0.1084158F, 0.1084158F);
-            } else if (currentLanugage == "Turkish") {
+            } else if (currentLanguage == "Turkish") {
                 for (int i = 0; i < 5; i++) {
                     lblLangSize[i].transform.localScale = new Vector3(46.26166f, 46.26166f, 46.26166f);
                 }
@@ -613,7 +613,7 @@ public class MyMenuController : MonoBehaviour {
                 lblLangSize[10].transform.localScale = new Vector3(31,31,31);
                 lblLangSize[11].transform.localScale = new Vector3(0.1230705f, 0.1230705f, 0.1230705f);
                 lblLangSize[12].transform.localScale = new Vector3(0.1355197f, 0.1355197f, 0.1355197f);
-            } else if (currentLanugage == "English") {
+            } else if (currentLanguage == "English") {
                 for (int i = 0; i < 5; i++) {
                     lblLangSize[i].transform.localScale = new Vector3(46.26166f, 46.26166f, 46.26166f);
                 }
@@ -624,7 +624,7 @@ public class MyMenuController : MonoBehaviour {
                 lblLangSize[11].transform.localScale = new Vector3(0.1230705F, 0.1230705F, 0.1230705F);
                 lblLangSize[12].transform.localScale = new Vector3(0.1355197F, 0.1355197F, 0.1355197F);
             }
-            tmpStrVal=currentLanugage;
+            tmpStrVal=currentLanguage;
         }
     }
 
