@@ -565,12 +565,12 @@ public class MyMenuController : MonoBehaviour {
 
     /// <summary>
     /// Rescales the language-dependent labels only when the language has changed since the last
-    /// call. tmpStrVal caches the last language applied. Entries 5 and 6 are never touched, and an
-    /// unlisted language leaves every scale as it is.
+    /// call. lastLanguage caches the last language applied. Entries 5 and 6 are never touched, and
+    /// an unlisted language leaves every scale as it is.
     /// </summary>
     private void setLabelSize() {
         string currentLanguage = PlayerPrefs.GetString("Language");
-        if (tmpStrVal != currentLanguage) {
+        if (lastLanguage != currentLanguage) {
             if (currentLanguage == "Spanish") {
                 for (int i = 0; i < 5; i++) {
                     lblLangSize[i].transform.localScale = new Vector3(35, 35, 35);
@@ -624,7 +624,7 @@ public class MyMenuController : MonoBehaviour {
                 lblLangSize[11].transform.localScale = new Vector3(0.1230705F, 0.1230705F, 0.1230705F);
                 lblLangSize[12].transform.localScale = new Vector3(0.1355197F, 0.1355197F, 0.1355197F);
             }
-            tmpStrVal=currentLanguage;
+            lastLanguage=currentLanguage;
         }
     }
 
@@ -1359,7 +1359,7 @@ public class MyMenuController : MonoBehaviour {
 
     public Transform panelMain;
     public Transform panelLanguage;
-    string tmpStrVal;
+    string lastLanguage;
     /// <summary>
     /// Entries 0 to 4 and 7 to 12 are used by setLabelSize, so the array is expected to be resized
     /// to at least 13 in the editor.
