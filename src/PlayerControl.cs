@@ -323,11 +323,11 @@ public class PlayerControl : MonoBehaviour {
 					   		// The muzzle spark and the rigidbody velocity below are applied only
 					   		// when rigidYoksaBir is 0.
 					   		if(wp[currentIndexWeapon].rigidYoksaBir==0){
-					   			 Transform tra1=Instantiate(wp[currentIndexWeapon].sparkWeapon,          																							new Vector3(spawnPointGun1.transform.position.x, spawnPointGun1.transform.position.y,														spawnPointGun1.transform.position.z), 
+					   			 Transform spark=Instantiate(wp[currentIndexWeapon].sparkWeapon,          																							new Vector3(spawnPointGun1.transform.position.x, spawnPointGun1.transform.position.y,														spawnPointGun1.transform.position.z), 
 							                          Quaternion.LookRotation (spawnPointGun1.forward)) as Transform;
 							    
-							    tra1.parent=spawnPointGun1;
-							    Destroy(tra1.gameObject, 1.5f);
+							    spark.parent=spawnPointGun1;
+							    Destroy(spark.gameObject, 1.5f);
 					   		}
 								   
 							bullet.SendMessage("SetDmg",wp[currentIndexWeapon].damage, SendMessageOptions.DontRequireReceiver);
@@ -401,10 +401,10 @@ public class PlayerControl : MonoBehaviour {
 				   									                   		spawnPointCarGun.transform.position.z),Quaternion.Euler(0, 180, 0)) as Transform;
 						}
 				   		
-						Transform tra1=Instantiate(wp[3].sparkWeapon,new Vector3(spawnPointCarGun.transform.position.x,													spawnPointCarGun.transform.position.y,spawnPointCarGun.transform.position.z-0.05f), Quaternion.LookRotation															(spawnPointCarGun.forward)) as Transform;
+						Transform spark=Instantiate(wp[3].sparkWeapon,new Vector3(spawnPointCarGun.transform.position.x,													spawnPointCarGun.transform.position.y,spawnPointCarGun.transform.position.z-0.05f), Quaternion.LookRotation															(spawnPointCarGun.forward)) as Transform;
 								    
-						tra1.parent=spawnPointCarGun;
-						Destroy(tra1.gameObject, 1.5f);
+						spark.parent=spawnPointCarGun;
+						Destroy(spark.gameObject, 1.5f);
 								   
 						bullet.SendMessage("SetDmg",100, SendMessageOptions.DontRequireReceiver);
 						
