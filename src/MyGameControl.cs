@@ -154,9 +154,7 @@ public class MyGameControl : MonoBehaviour
 		
 		
 		
-		int tmpCount = PlayerPrefs.GetInt("gamePlayed");
-		tmpCount += 1;
-		PlayerPrefs.SetInt("gamePlayed",tmpCount);
+		PlayerPrefs.SetInt("gamePlayed",PlayerPrefs.GetInt("gamePlayed") + 1);
 		// A stored 1 means on. The checkbox is inverted and checked means muted, and
 		// SetMusic/SetSound keep the same inversion.
 		if(PlayerPrefs.GetInt("musicOn") == 1){

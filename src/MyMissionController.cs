@@ -168,9 +168,7 @@ public class MyMissionController : MonoBehaviour {
 		PlayerPrefs.SetInt("mission"+missNumber,1);
 		// Each completion adds one to the saved total that Start subtracts from missions.Length
 		// next scene.
-		int tmpRead = PlayerPrefs.GetInt("totalMission");
-		tmpRead++;
-		PlayerPrefs.SetInt("totalMission", tmpRead);
+		PlayerPrefs.SetInt("totalMission", PlayerPrefs.GetInt("totalMission") + 1);
 		
 		
 		// Gold is added directly to the game's running total.
